@@ -46,9 +46,8 @@ public static class Program {
 
 	// Presses on the object, moves the mouse to the point over a few frames, if one is given, and releases.
 	static void Drag (string name, Vector3? point) {
-		GameObject obj = GameObject.Find (name);
+		GameObject obj = Found (name);
 		if (obj == null) {
-			Console.WriteLine ("no " + name + " here");
 			return;
 		}
 		if (obj.GetComponent<BoxCollider> () == null) {
@@ -68,9 +67,8 @@ public static class Program {
 	}
 
 	static void Show (string name) {
-		GameObject obj = GameObject.Find (name);
+		GameObject obj = Found (name);
 		if (obj == null) {
-			Console.WriteLine ("no " + name + " here");
 			return;
 		}
 		Transform t = obj.transform;
@@ -83,6 +81,15 @@ public static class Program {
 			line += " alpha " + F (sprite.color.a) + " sprite " + spriteName + " order " + sprite.SortingOrder;
 		}
 		Console.WriteLine (line);
+	}
+
+	// The object named, or null with a line saying that it isn't there.
+	static GameObject Found (string name) {
+		GameObject obj = GameObject.Find (name);
+		if (obj == null) {
+			Console.WriteLine ("no " + name + " here");
+		}
+		return obj;
 	}
 
 	static float Number (string text) {
