@@ -507,7 +507,7 @@ public class Drag : MonoBehaviour {
         }
         if (transform.name == "MilkBox3") {
             gameObject.transform.localPosition = new Vector2(23.72f,-0.2f);
-            GameObject.Find("Factory").GetComponent<Factory>().downArrow(25.38f,-0.3f);
+            GameObject.Find("Factory").GetComponent<Factory>().downArrow(23.72f,0.9f);
         }
         if (transform.name == "MilkBox2") {
             gameObject.transform.localPosition = new Vector2(22f,0.1f);

@@ -29,7 +29,7 @@ public class Factory : MonoBehaviour {
 		nextItem ("MilkBox4", 25.38f, -0.3f);
 	}
 	public void milk2box(){
-		nextItem ("MilkBox3", 25.38f, -0.3f);
+		nextItem ("MilkBox3", 23.72f, 0.9f);
 	}
 	public void milk3box(){
 		nextItem ("MilkBox2", 22.07f, 1.25f);

@@ -142,7 +142,11 @@ public class JobTests {
 		Near (21.82f, At ("MilkBottle1").x);
 		Near (22.59f, At ("MilkBottle4").x);
 		Near (24.5f, At ("Arrow").x);
-		seen += Run ("drag MilkBox5 29 1\ndrag MilkBox4 29 1\ndrag MilkBox3 29 1\ndrag MilkBox2 29 1\ndrag MilkBox1 29 1");
+		seen += Run ("drag MilkBox5 29 1\ndrag MilkBox4 29 1");
+		Near (23.72f, At ("Arrow").x);
+		seen += Run ("drag MilkBox3 20 -3");
+		Near (23.72f, At ("Arrow").x);
+		seen += Run ("drag MilkBox3 29 1\ndrag MilkBox2 29 1\ndrag MilkBox1 29 1");
 		Assert.DoesNotContain ("has no BoxCollider", seen);
 		Assert.EndsWith ("level 5\nsound TruckSound\nads: ShowChartboost\n", seen.Replace ("firstMIlk\n", ""));
 	}
