@@ -10,7 +10,7 @@ public class FinalScene : MonoBehaviour {
 
 		GameObject.Find("Man").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
 
-		iTween.MoveTo(GameObject.Find("Truck").gameObject,iTween.Hash("x",34.2f,"y",-1.6f,"time",10.5f, "easetype", iTween.EaseType.easeOutQuad, "oncomplete", "tyrestop", "oncompletetarget", this.gameObject));
+		iTween.MoveTo(GameObject.Find("Truck"),iTween.Hash("x",34.2f,"y",-1.6f,"time",10.5f, "easetype", iTween.EaseType.easeOutQuad, "oncomplete", "tyrestop", "oncompletetarget", this.gameObject));
 		iTween.MoveTo(GameObject.Find("tk2dCamera"),iTween.Hash("x",32.6f,"y",0f,"time",10f,"delay",.5f, "easetype", iTween.EaseType.easeOutQuad));
 		
 		iTween.RotateTo(GameObject.Find("Tyre1"),iTween.Hash("z",1080f,"loopType",iTween.LoopType.loop,"speed",300f,"easeType",iTween.EaseType.linear));
